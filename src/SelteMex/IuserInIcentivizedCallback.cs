@@ -1,0 +1,8 @@
+namespace SelteMex
+{
+    internal interface IuserInIcentivizedCallback
+    {
+        void incentivizeUsers();
+    }
+    
+}

@@ -1,0 +1,6 @@
+namespace TorlaRa{
+public interface IinAppPurchaseEvents
+{
+    void PurchaseSuccessful(string SKU);
+}
+}
