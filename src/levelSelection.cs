@@ -148,6 +148,6 @@ public class levelSelection : MonoBehaviour {
 	}
 	void showCarLevelData()
 	{
-		GameObject.FindObjectOfType<GamePlayScript> ().showLevelData ();
+		GameObject.FindObjectOfType<levelSelection> ().showLevelData ();
 	}
 }
