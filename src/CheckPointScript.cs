@@ -23,14 +23,14 @@ public class CheckPointScript : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             Debug.Log(" PLAYER CheckPoint Detected");
+            // Counted only for the Player. Disabling the checkpoint right after stops the same one
+            // from counting twice.
+            GameManager.remainingCheckpoints -= 1;
+            CheckpointSound.Play();
+            //checkpoint detected so false
+            gameObject.SetActive(false);
+            isCurrent = false;
         }
-        // Counted for any collider, since this is outside the Player check. Disabling the
-        // checkpoint right after stops the same one from counting twice.
-        GameManager.remainingCheckpoints -= 1;
-        CheckpointSound.Play();
-        //checkpoint detected so false
-        gameObject.SetActive(false);
-        isCurrent = false;
         
     }
 }

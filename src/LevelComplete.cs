@@ -63,7 +63,16 @@ public class LevelComplete : MonoBehaviour
         Time.timeScale = 0.00001f;
     }
 
+    void Ads()
+    {
+        SelteMex.AdService.ShowInterstitial();
+    }
+
     public void LevelRestart()
     {
+        // Restarts the level through the Loading scene, as GameCompleteScript.RestartButtonClick does.
+        Time.timeScale = 1.0f;
+        PlayerPrefs.SetString("NextScene", Application.loadedLevelName);
+        Application.LoadLevel("Loading");
     }
 }

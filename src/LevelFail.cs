@@ -42,5 +42,10 @@ public class LevelFail : MonoBehaviour
             adCountLevelEnd++;
         }
     }
+
+    void Ads()
+    {
+        SelteMex.AdService.ShowInterstitial();
+    }
     
 }
