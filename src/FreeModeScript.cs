@@ -29,4 +29,13 @@ public class FreeModeScript : MonoBehaviour {
 			}
 		} 
 	}
+
+	// reachedSeuwer sends these when its cutscene ends, to point the arrow at the next target.
+	void Level5TargetChange(){
+		changeTarget();
+	}
+
+	void Level7TargetChange(){
+		changeTarget();
+	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GameCompleteScript {
+public class GameCompleteScript : MonoBehaviour {
 
     public GameObject timer;
     public AudioSource GPMusic;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GameFailScript
+public class GameFailScript : MonoBehaviour
 {
 
     public GameObject timer;

@@ -47,7 +47,7 @@ public class runAnimation : MonoBehaviour {
 	}
 	IEnumerator myFunc2()
 	{
-		async = Application.LoadLevelAsync (PlayerPrefs.GetString (@"LevelToBeLoaded"));
+		async = Application.LoadLevelAsync (PlayerPrefs.GetString (@"NextScene"));
 		// Loading continues but the scene stays hidden. After 4 seconds the bar is filled and
 		// activation is allowed, about 6 seconds after Start.
 		async.allowSceneActivation = false;
