@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Used to unlock all the drones after the user successful purchase of the product
 /// </summary>
-public class unlockAllDrones : MonoBehaviour {
+public class unlockAllDrones : MonoBehaviour, TorlaRa.IinAppPurchaseEvents, SelteMex.IuserInIcentivizedCallback {
 
 
 	public GameObject UnlockAllDronesButton;
