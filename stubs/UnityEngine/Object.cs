@@ -176,7 +176,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return parent == null ? this : parent.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
