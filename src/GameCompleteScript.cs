@@ -43,6 +43,7 @@ public class GameCompleteScript : MonoBehaviour {
         {
 
             PlayerPrefs.SetInt("Selected Level", PlayerPrefs.GetInt("Selected Level") + 1);
+            GameConstants.changeLevel();
          
         }
         else

@@ -116,8 +116,10 @@ public class DogLevelTests : SceneTest
     public void CompleteDialogButtonsLoadTheNextLevelTheMenuOrTheSameLevel()
     {
         PlayerPrefs.SetInt("Selected Level", 4);
+        GameConstants.level = "Level4";
         CompleteDialog().NextButtonClick();
         Assert.Equal(5, PlayerPrefs.GetInt("Selected Level"));
+        Assert.Equal("Level5", GameConstants.level);
         Assert.Equal("Level5", PlayerPrefs.GetString("NextScene"));
         Assert.Equal("Loading", Application.loadedLevelName);
         Assert.True(GameConstants.wasInGamePlay);
