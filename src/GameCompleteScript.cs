@@ -49,6 +49,7 @@ public class GameCompleteScript : MonoBehaviour {
         else
         {
             Application.LoadLevel("LevelSelectionScroll");
+            return;
         }
         
         // Built from the stored number; for example, Selected Level 4 gives "Level4".

@@ -36,8 +36,11 @@ public class LevelComplete : MonoBehaviour
 
     private void ShowLevelComplete()
     {
-        // Every completion adds one unlocked level and 12 gems.
-        PlayerPrefs.SetInt("UnlockedLevels", PlayerPrefs.GetInt("UnlockedLevels", 1) + 1);
+        // Every completion adds 12 gems; the next level is unlocked only when it is not yet.
+        if (PlayerPrefs.GetInt("CurrentLevel", 1) + 1 > PlayerPrefs.GetInt("UnlockedLevels", 1))
+        {
+            PlayerPrefs.SetInt("UnlockedLevels", PlayerPrefs.GetInt("UnlockedLevels", 1) + 1);
+        }
         PlayerPrefs.SetInt("Gems", PlayerPrefs.GetInt("Gems", 0) + 12);
         CompleteDialogue.SetActive(true);
         gameplaySounds.SetActive(false);
@@ -53,10 +56,10 @@ public class LevelComplete : MonoBehaviour
         Drone.GetComponent<accelerometer>().IsOnGround = true;
         Drone.GetComponent<accelerometer>().movingSpeed = 0;
         // The counter is static, so it spans reloads of this component: the 1st, 3rd and 5th
-        // completions schedule Ads.
+        // completions show an ad, at once, as the time scale set below would stall an Invoke.
         if(adCountLevelEnd%2 == 0)
         {
-            Invoke("Ads", 1f);
+            Ads();
         }
         adCountLevelEnd++;
         // A tiny time scale instead of 0 freezes play and stretches every scaled timer.

@@ -122,18 +122,15 @@ public class accelerometer : MonoBehaviour
         FlyingDogSound.Play();
         ((Component)transform).GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.up * 16f));
         IsTakenOff = true;
-        // The coroutine runs to its first yield right here, so its speed ramp tests movingSpeed
-        // before AccelerometerControls below sets it to zero.
+        // Takes the current phone pose as level pitch and sets movingSpeed to 0 before the
+        // coroutine, which runs to its first yield right here, tests movingSpeed for its ramp.
+        AccelerometerControls();                                    //accelerometer controls
         StartCoroutine(StartMovingDrone());
         BoostButton.SetActive(false);
         RaceButton.SetActive(true);
         BrakeButton.SetActive(true);
         GameplayHandler.ShowExtraFlying();
         TakeOffButton.SetActive(false);
-
-        // Takes the current phone pose as level pitch and sets movingSpeed to 0, so forward push
-        // stays zero until something raises the speed again.
-        AccelerometerControls();                                    //accelerometer controls
     }
 
     public void trunOffSounds()

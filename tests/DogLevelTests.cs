@@ -123,6 +123,9 @@ public class DogLevelTests : SceneTest
         Assert.Equal("Level5", PlayerPrefs.GetString("NextScene"));
         Assert.Equal("Loading", Application.loadedLevelName);
         Assert.True(GameConstants.wasInGamePlay);
+        PlayerPrefs.SetInt("Selected Level", 10);
+        CompleteDialog().NextButtonClick();
+        Assert.Equal("LevelSelectionScroll", Application.loadedLevelName);
 
         CompleteDialog().MainMenuButtonClick();
         Assert.Equal("MainMenu", PlayerPrefs.GetString("NextScene"));

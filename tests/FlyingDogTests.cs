@@ -33,6 +33,7 @@ public class FlyingDogTests : SceneTest
         Assert.False(flight.BoostButton.activeSelf || flight.TakeOffButton.activeSelf);
         Input.acceleration = new Vector3(0.3f, 0, -0.95f);
         Engine.Run(1);
+        Assert.InRange(flight.movingSpeed, 1, 55);
         float yaw = level.dog.transform.eulerAngles.y, bank = level.dog.transform.eulerAngles.z;
         Assert.InRange(yaw, 10, 90);
         Assert.InRange(bank, 300, 340);
@@ -189,6 +190,26 @@ public class FlyingDogTests : SceneTest
             Engine.Run(3.2f);
             Assert.True(again.failDialog.activeSelf);
         });
+        Assert.Single(log.Split('\n'), line => line.StartsWith("Interstitial"));
+    }
+
+    [Fact]
+    public void ReplayingALevelUnlocksNoMoreAndEveryOtherCompletionShowsAnAd()
+    {
+        string log = Logged(() =>
+        {
+            Engine.Frame();
+            PassCheckpoints();
+            Engine.Run(1.1f);
+            level.complete.LevelRestart();
+            FlyingLevel again = new FlyingLevel(Vector3.zero);
+            Engine.Frame();
+            again.checkpoints[0].SendMessage("OnTriggerEnter", again.dogCollider);
+            Engine.Run(1.1f);
+            Assert.True(again.completeDialog.activeSelf);
+        });
+        Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevels"));
+        Assert.Equal(24, PlayerPrefs.GetInt("Gems"));
         Assert.Single(log.Split('\n'), line => line.StartsWith("Interstitial"));
     }
 
