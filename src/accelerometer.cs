@@ -120,7 +120,7 @@ public class accelerometer : MonoBehaviour
         // cancels them.
         InvokeRepeating("RandomSounds", 10, 15);
         FlyingDogSound.Play();
-        ((Component)transform).GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.up * 16f));
+        transform.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.up * 16f));
         IsTakenOff = true;
         // Takes the current phone pose as level pitch and sets movingSpeed to 0 before the
         // coroutine, which runs to its first yield right here, tests movingSpeed for its ramp.
@@ -419,7 +419,7 @@ public class accelerometer : MonoBehaviour
             // newforwardForce 2 and movingSpeed 55 that is 110 each frame.
             if (IsOnGround == false)
             {
-                ((Component)transform).GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * (newforwardForce) * (movingSpeed)));
+                transform.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * (newforwardForce) * (movingSpeed)));
             }
         }
 
@@ -427,7 +427,7 @@ public class accelerometer : MonoBehaviour
         {
             if (IsOnGround == false)
             {
-                ((Component)transform).GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * (newforwardForce) * (-movingSpeed)));
+                transform.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * (newforwardForce) * (-movingSpeed)));
             }
         }
 
