@@ -15,9 +15,8 @@ public class reachedDest : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		Collider col = other.GetComponent<Collider> ();
 		// isEnter makes the level-complete dialog open only on the first Player entry.
-		if(col.tag.Equals(@"Player") && !isEnter)
+		if(other.tag.Equals(@"Player") && !isEnter)
 		{
 			isEnter = true;
 			GPScript.showLevelCompleteDialog();

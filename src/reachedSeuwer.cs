@@ -32,9 +32,8 @@ public class reachedSeuwer : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		Collider col = other.GetComponent<Collider> ();
 		// isEnter keeps a second entry from restarting the cutscene.
-		if(col.tag.Equals(@"Player") && !isEnter)
+		if(other.tag.Equals(@"Player") && !isEnter)
 		{
 			isEnter = true;
 			GPScript.HideExtra();
