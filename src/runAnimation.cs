@@ -8,7 +8,7 @@ public class runAnimation : MonoBehaviour {
 	AsyncOperation async;
 	// Use this for initialization
 	void Start() {
-		StartCoroutine (myFunc1());
+		StartCoroutine (FillLoadingBar());
 	}
 	
 	void Update()
@@ -18,7 +18,7 @@ public class runAnimation : MonoBehaviour {
 	/// Each step adds Time.deltaTime * speed, which depends on the frame rate. At 60 fps that is 6
 	/// * 0.0167, about 0.1 per step. Image clamps fillAmount to 1.
 	/// </summary>
-	IEnumerator myFunc1()
+	IEnumerator FillLoadingBar()
 	{
 		fillImage.fillAmount = fillImage.fillAmount + Time.deltaTime * speed;
 		yield return new WaitForSeconds (1);
@@ -26,8 +26,8 @@ public class runAnimation : MonoBehaviour {
 		yield return new WaitForSeconds (1);
 		fillImage.fillAmount = fillImage.fillAmount + Time.deltaTime * speed;
 		print("Allowed");
-		// myFunc2 starts about 2 seconds in and runs alongside the rest of this coroutine.
-		StartCoroutine (myFunc2 ());
+		// LoadNextScene starts about 2 seconds in and runs alongside the rest of this coroutine.
+		StartCoroutine (LoadNextScene ());
 		print ("Loaded");
 		yield return new WaitForSeconds (1);
 		fillImage.fillAmount = fillImage.fillAmount + Time.deltaTime * speed;
@@ -45,7 +45,7 @@ public class runAnimation : MonoBehaviour {
 		fillImage.fillAmount = fillImage.fillAmount + Time.deltaTime * speed;
 		yield return new WaitForSeconds (1);
 	}
-	IEnumerator myFunc2()
+	IEnumerator LoadNextScene()
 	{
 		async = Application.LoadLevelAsync (PlayerPrefs.GetString (@"NextScene"));
 		// Loading continues but the scene stays hidden. After 4 seconds the bar is filled and
