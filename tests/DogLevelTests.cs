@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs J9 to J22: the dog levels on foot.</summary>
+/// <summary>The dog levels on foot.</summary>
 public class DogLevelTests : SceneTest
 {
     /// <summary>A levelSelection with its eleven data objects, all shown as the test starts.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J1 to J8: the flying-dog levels.</summary>
+/// <summary>The flying-dog levels.</summary>
 public class FlyingDogTests : SceneTest
 {
     readonly FlyingLevel level;

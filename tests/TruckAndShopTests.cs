@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs J23 to J26: the truck level, the about dialog and the drone shop.</summary>
+/// <summary>The truck level, the about dialog and the drone shop.</summary>
 public class TruckAndShopTests : SceneTest
 {
     [Fact]
